@@ -1,0 +1,210 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace Ultra
+{
+	public class Version
+	{
+		private enum eHKEY : uint
+		{
+			HKEY_CLASSES_ROOT = (UInt32)(0x80000000),
+			HKEY_CURRENT_USER = (UInt32)(0x80000001),
+			HKEY_LOCAL_MACHINE = (UInt32)(0x80000002),
+			HKEY_USERS = (UInt32)(0x80000003),
+			HKEY_PERFORMANCE_DATA = (UInt32)(0x80000004),
+			HKEY_PERFORMANCE_TEXT = (UInt32)(0x80000050),
+			HKEY_PERFORMANCE_NLSTEXT = (UInt32)(0x80000060),
+			HKEY_CURRENT_CONFIG = (UInt32)(0x80000005),
+		}
+		private enum eREGDISP : int
+		{
+			REG_CREATED_NEW_KEY = 1,
+			REG_OPENED_EXISTING_KEY = 2,
+		}
+		private enum eREGTYPE
+		{
+			REG_NONE = 0,
+			REG_SZ = 1,
+			REG_EXPAND_SZ = 2,
+			REG_BINARY = 3,
+			REG_DWORD = 4,
+			REG_DWORD_LITTLE_ENDIAN = 4,
+			REG_DWORD_BIG_ENDIAN = 5,
+			REG_LINK = 6,
+			REG_MULTI_SZ = 7,
+			REG_RESOURCE_LIST = 8,
+		}
+
+		// Registry key access
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegCreateKeyEx(IntPtr hKey,
+			String lpSubKey,
+			int /* Reserved */ Reserved,
+			String lpClass,
+			int /* DWORD */ dwOptions,
+			int /* REGSAM */ samDesired,
+			IntPtr lpSecurityAttributes,
+			ref IntPtr phkResult,
+			ref eREGDISP lpdwDisposition);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegCloseKey(
+			IntPtr hKey);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegEnumKey(
+			IntPtr hKey,
+			int dwIndex,
+			String lpName,
+			int cbName);
+		// Value access
+		const int cbMAX = 255;
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegQueryValueEx(
+			IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			ref eREGTYPE lpType,
+			IntPtr iptrData,
+			ref int lpcbData);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegQueryValueEx(
+			IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			ref eREGTYPE lpType,
+			StringBuilder strData,
+			ref int lpcbData);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegQueryValueEx(
+			IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			ref eREGTYPE lpType,
+			ref int piData,
+			ref int lpcbData);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegSetValueEx(
+			IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			[MarshalAs(UnmanagedType.U4)] eREGTYPE dwType,
+			ref IntPtr lpData,
+			int cbData);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegSetValueEx(IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			[MarshalAs(UnmanagedType.U4)] eREGTYPE dwType,
+			ref int piData,
+			int cbData);
+		[DllImport("CoreDLL.DLL")]
+		static extern int RegSetValueEx(IntPtr hKey,
+			String lpValueName,
+			int Res1, // reserved
+			[MarshalAs(UnmanagedType.U4)] eREGTYPE dwType,
+			String strData,
+			int cbData);
+
+		int intReturn;
+		IntPtr hkeyCurrent;
+		IntPtr hkeyHive = (IntPtr)unchecked((int)eHKEY.HKEY_CURRENT_USER);
+		eREGDISP regdispResult;
+		String strYDKey = "SOFTWARE\\Valnerix";
+		const string STR_ULTRACLASS_VERSION = "Version 1.5";
+
+
+
+		private bool GetValue(String strKeyName, String strValueName, ref String strValue)
+		{
+			intReturn = RegCreateKeyEx(
+				hkeyHive,
+				strYDKey + "\\" + strKeyName,
+				0, String.Empty, 0, 0,
+				IntPtr.Zero,
+				ref hkeyCurrent,
+				ref regdispResult);
+			if (intReturn != 0)
+				return false;
+			StringBuilder strData = new StringBuilder(cbMAX);
+			int cbData = cbMAX;
+			eREGTYPE pregtype = eREGTYPE.REG_NONE;
+			intReturn = RegQueryValueEx(hkeyCurrent, strValueName, 0, ref pregtype, strData, ref cbData);
+			if (intReturn != 0)
+			{
+				RegCloseKey(hkeyCurrent);
+				return false;
+			}
+			intReturn = RegCloseKey(hkeyCurrent);
+			if (intReturn != 0)
+				return false;
+			strValue = strData.ToString();
+			return true;
+		}
+
+
+
+		private bool SetValue(String strKeyName, String strValueName, String strValue)
+		{
+			intReturn = RegCreateKeyEx(
+				hkeyHive,
+				strYDKey + "\\" + strKeyName,
+				0, String.Empty, 0, 0,
+				IntPtr.Zero,
+				ref hkeyCurrent,
+				ref regdispResult);
+			if (intReturn != 0)
+				return false;
+			intReturn = RegSetValueEx(hkeyCurrent, strValueName, 0, eREGTYPE.REG_SZ, strValue, strValue.Length * 2 + 1);
+			if (intReturn != 0)
+			{
+				RegCloseKey(hkeyCurrent);
+				return false;
+			}
+			intReturn = RegCloseKey(hkeyCurrent);
+			if (intReturn != 0)
+				return false;
+			return true;
+		}
+
+
+
+		public string AppName
+		{
+			get
+			{
+				String s = "";
+				GetValue("UltraVersion", "AppName", ref s);
+				return s;
+			}
+			set
+			{
+				//
+				// Backward compatible with 100 program
+				//
+				if (value == "UltraClass")
+				{
+					SetValue("UltraVersion", "UltraClass", STR_ULTRACLASS_VERSION);
+					return;
+				}
+				SetValue("UltraVersion", "AppName", value);
+			}
+		}
+
+
+
+		public string AppVersion
+		{
+			get
+			{
+				String s = "";
+				GetValue("UltraVersion", "AppVersion", ref s);
+				return s;
+			}
+			set
+			{
+				SetValue("UltraVersion", "AppVersion", value);
+			}
+		}
+
+	}
+}
