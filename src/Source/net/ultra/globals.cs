@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Text;
 
 public class Globals
 {
@@ -8,7 +9,7 @@ public class Globals
 	public static extern int PxrGetInt(string szTag, string szKey, int nDefault, ref int pnReturn, string File);
 
 	[DllImport("PrivateINI.DLL")]
-	public static extern int PxrGetStr(string szTag, string szKey, string szDefault, string szReturn, int nReturnLen, string File);
+	public static extern int PxrGetStr(string szTag, string szKey, string szDefault, StringBuilder szReturn, int nReturnLen, string File);
 
 	[DllImport("PrivateINI.DLL")]
 	public static extern int PxrWriteInt(string szTag, string szKey, int nValue, string File);
