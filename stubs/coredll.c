@@ -8,74 +8,61 @@
 #define ERROR_MORE_DATA 234
 #define REG_SZ 1
 
-typedef struct Key
+/* One list holds the keys, each under its hive, and the values, each under its key. */
+typedef struct Entry
 {
-	void *hHive;
-	char *szName;
-	struct Key *pNext;
-} Key;
-
-typedef struct Value
-{
-	Key *pKey;
+	void *pParent;
 	char *szName;
 	unsigned int nType;
 	int cbData;
-	unsigned char *pData;
-	struct Value *pNext;
-} Value;
+	void *pData;
+	struct Entry *pNext;
+} Entry;
 
-static Key *pKeys;
-static Value *pValues;
+static Entry *pEntries;
 
-int RegCreateKeyEx(void *hKey, const char *lpSubKey, int Reserved, const char *lpClass, int dwOptions,
-	int samDesired, void *lpSecurityAttributes, Key **phkResult, int *lpdwDisposition)
+static Entry *Find(void *pParent, const char *szName)
 {
-	Key *p;
+	Entry *p;
 
-	for (p = pKeys; p != NULL; p = p->pNext)
-		if (p->hHive == hKey && strcasecmp(p->szName, lpSubKey) == 0)
-			break;
-	*lpdwDisposition = p != NULL ? 2 : 1;
-	if (p == NULL)
-	{
-		p = calloc(1, sizeof *p);
-		p->hHive = hKey;
-		p->szName = strdup(lpSubKey);
-		p->pNext = pKeys;
-		pKeys = p;
-	}
-	*phkResult = p;
-	return 0;
-}
-
-int RegCloseKey(Key *hKey)
-{
-	return 0;
-}
-
-static Value *Find(Key *hKey, const char *lpValueName)
-{
-	Value *p;
-
-	for (p = pValues; p != NULL; p = p->pNext)
-		if (p->pKey == hKey && strcasecmp(p->szName, lpValueName) == 0)
+	for (p = pEntries; p != NULL; p = p->pNext)
+		if (p->pParent == pParent && strcasecmp(p->szName, szName) == 0)
 			break;
 	return p;
 }
 
-int RegSetValueEx(Key *hKey, const char *lpValueName, int Reserved, unsigned int dwType, const void *lpData, int cbData)
+static Entry *Add(void *pParent, const char *szName)
 {
-	Value *p = Find(hKey, lpValueName);
+	Entry *p = calloc(1, sizeof *p);
+
+	p->pParent = pParent;
+	p->szName = strdup(szName);
+	p->pNext = pEntries;
+	pEntries = p;
+	return p;
+}
+
+int RegCreateKeyEx(void *hKey, const char *lpSubKey, int Reserved, const char *lpClass, int dwOptions,
+	int samDesired, void *lpSecurityAttributes, Entry **phkResult, int *lpdwDisposition)
+{
+	Entry *p = Find(hKey, lpSubKey);
+
+	*lpdwDisposition = p != NULL ? 2 : 1;
+	*phkResult = p != NULL ? p : Add(hKey, lpSubKey);
+	return 0;
+}
+
+int RegCloseKey(Entry *hKey)
+{
+	return 0;
+}
+
+int RegSetValueEx(Entry *hKey, const char *lpValueName, int Reserved, unsigned int dwType, const void *lpData, int cbData)
+{
+	Entry *p = Find(hKey, lpValueName);
 
 	if (p == NULL)
-	{
-		p = calloc(1, sizeof *p);
-		p->pKey = hKey;
-		p->szName = strdup(lpValueName);
-		p->pNext = pValues;
-		pValues = p;
-	}
+		p = Add(hKey, lpValueName);
 	if (dwType == REG_SZ)
 		cbData = strlen(lpData) + 1;
 	free(p->pData);
@@ -86,9 +73,9 @@ int RegSetValueEx(Key *hKey, const char *lpValueName, int Reserved, unsigned int
 	return 0;
 }
 
-int RegQueryValueEx(Key *hKey, const char *lpValueName, int Reserved, unsigned int *lpType, void *lpData, int *lpcbData)
+int RegQueryValueEx(Entry *hKey, const char *lpValueName, int Reserved, unsigned int *lpType, void *lpData, int *lpcbData)
 {
-	Value *p = Find(hKey, lpValueName);
+	Entry *p = Find(hKey, lpValueName);
 
 	if (p == NULL)
 		return ERROR_FILE_NOT_FOUND;
