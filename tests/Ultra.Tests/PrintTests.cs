@@ -27,10 +27,11 @@ namespace Ultra.Tests
 		[Fact]
 		public void TextAboveOneByteIsRefused()
 		{
-			Native.NewPaper();
+			string szPaper = Native.NewPaper();
 
 			OverflowException e = Assert.Throws<OverflowException>(() => print.Text = "A\u0100");
 			Assert.Equal("Invalid Print Data for Ultra.dll Print Text.", e.Message);
+			Assert.Equal("", File.ReadAllText(szPaper));
 		}
 
 		[Fact]

@@ -113,15 +113,12 @@ namespace Ultra
 					{
 						byteStr[n] = Convert.ToByte(TextChar[n]);
 					}
+					PrintText(byteStr, nTextLength);
 				}
 				// Catch OverflowException & Throw New Message
 				catch (OverflowException)
 				{
 					throw (new OverflowException("Invalid Print Data for Ultra.dll Print Text."));
-				}
-				finally
-				{
-					PrintText(byteStr, nTextLength);
 				}
 			}
 		}
