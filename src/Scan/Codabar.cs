@@ -46,11 +46,9 @@ namespace Ultra.Scan
 			}
 			get
 			{
-                int i = 0;
                 CODABAR Codabar = new CODABAR();
 				GetCodabar(ref Codabar);
-                i = Codabar.fEnable;
-                if (i == 1)
+                if (Codabar.fEnable == 1)
 					return true;
 				else
 					return false;
