@@ -103,9 +103,8 @@ namespace Ultra
 			{
 				int n;
 				int nTextLength = value.Length;
-				char[] TextChar = new char[nTextLength];
+				char[] TextChar = value.ToCharArray();
 				byte[] byteStr = new byte[nTextLength];
-				TextChar = value.ToCharArray();
 
 				try
 				{
@@ -128,16 +127,15 @@ namespace Ultra
 			set
 			{
 				int nLen = value.Length;
-				char[] s = new char[nLen];
-				s = value.ToCharArray();
+				char[] TextChar = value.ToCharArray();
 
-				byte[] s2 = new byte[nLen * 2];
+				byte[] byteStr = new byte[nLen * 2];
 				try
 				{
 					for (int i = 0; i < nLen; ++i)
 					{
-						s2[i * 2] = Convert.ToByte((s[i]) >> 8);
-						s2[(i * 2) + 1] = Convert.ToByte((s[i]) & 0x00FF);
+						byteStr[i * 2] = Convert.ToByte(TextChar[i] >> 8);
+						byteStr[(i * 2) + 1] = Convert.ToByte(TextChar[i] & 0x00FF);
 					}
 				}
 				// Catch OverflowException & Throw New Message
@@ -147,7 +145,7 @@ namespace Ultra
 				}
 				finally
 				{
-					PrintText(s2, s2.Length);
+					PrintText(byteStr, byteStr.Length);
 				}
 			}
 
@@ -173,25 +171,23 @@ namespace Ultra
 		{
 			set
 			{
-				string Line2 = "";
-				string Line1 = "";
+				string szBlock = "";
+				string szAllLines = "";
 				int size = 0;
-				string StringPath;
 				string stringLine;
 				bool fStarted = false;
 				int n;
 
-				StringPath = value;
-				System.IO.StreamReader myFile = new System.IO.StreamReader(new System.IO.FileStream(StringPath, System.IO.FileMode.Open));
+				System.IO.StreamReader myFile = new System.IO.StreamReader(new System.IO.FileStream(value, System.IO.FileMode.Open));
 
 				while ((stringLine = myFile.ReadLine()) != null)
 				{
-					Line1 += stringLine;
+					szAllLines += stringLine;
 				}
 
 				myFile.Close();
 
-				size = Line1.Length;
+				size = szAllLines.Length;
 				
 				ClearError();
 
@@ -200,24 +196,24 @@ namespace Ultra
 					if (fStarted)
 					{
 						// character
-						Line2 += Line1[n];
+						szBlock += szAllLines[n];
 
-						if (Line1[n] == '}')
+						if (szAllLines[n] == '}')
 						{
 							// Write Data
-							Text = Line2;
+							Text = szBlock;
 							Thread.Sleep(250);
 							int nLastStatus = LastPrintStatus;
-							Line2 = "";
+							szBlock = "";
 							fStarted = false;
 						}
 					}
 					else
 					{
-						if (Line1[n] == '{')
+						if (szAllLines[n] == '{')
 						{
 
-							Line2 += Line1[n];
+							szBlock += szAllLines[n];
 							fStarted = true;
 						}
 					}
