@@ -15,14 +15,14 @@ namespace Ultra.Registry
         private enum HKEY : uint
         {
             
-            HKEY_CLASSES_ROOT           = (UInt32)(0x80000000),
-            HKEY_CURRENT_USER           = (UInt32)(0x80000001),
-            HKEY_LOCAL_MACHINE          = (UInt32)(0x80000002),
-            HKEY_USERS                  = (UInt32)(0x80000003),
-            HKEY_PERFORMANCE_DATA       = (UInt32)(0x80000004),
-            HKEY_PERFORMANCE_TEXT       = (UInt32)(0x80000050),
-            HKEY_PERFORMANCE_NLSTEXT    = (UInt32)(0x80000060),
-            HKEY_CURRENT_CONFIG         = (UInt32)(0x80000005),
+            HKEY_CLASSES_ROOT           = 0x80000000,
+            HKEY_CURRENT_USER           = 0x80000001,
+            HKEY_LOCAL_MACHINE          = 0x80000002,
+            HKEY_USERS                  = 0x80000003,
+            HKEY_PERFORMANCE_DATA       = 0x80000004,
+            HKEY_PERFORMANCE_TEXT       = 0x80000050,
+            HKEY_PERFORMANCE_NLSTEXT    = 0x80000060,
+            HKEY_CURRENT_CONFIG         = 0x80000005,
         }
 
         private enum REGDISP : int
